@@ -205,9 +205,11 @@ public class Spec : gunpowder
         describe("gunpowder", new Action(() => {
             describe("selector", new Action(() => it("returns the correct gameobject", new Action(() =>
             {
+                SelectorTest();
             }))));
             describe("matchers", new Func<object>(() => describe("toHavePosition", new Action(() => it("has the correct position", new Action(() =>
             {
+                ToHavePositionTest();
             }))))));
         }));
     }
@@ -231,6 +233,7 @@ public class Spec : gunpowder
 
     internal void SelectorTest()
     {
+        expect(G("Sphere")).toHavePosition(1, 2, 3);
     }
 
     [Boo.Lang.DuckTyped()]
@@ -250,6 +253,7 @@ public class Spec : gunpowder
 
     internal void ToHavePositionTest()
     {
+        G("Cube").moveForward(3, new Action(() => expect(G("Cube")).toHavePosition(0, 0, 3)));
     }
 }
 

@@ -81,4 +81,13 @@ public class HarnessTests
 		harness.Update();
 		Assert.Equal(new[] { "second in level 0", "first in level 0" }, ran);
 	}
+
+	[Fact]
+	public void TheSpecScenePlaysBothSpecTestsWithoutError()
+	{
+		Program.Play();
+		Assert.Equal(0, gunpowder.tests.length);
+		Assert.False(gunpowder.runningTest);
+		Assert.Equal("", errors.ToString());
+	}
 }
