@@ -1,5 +1,5 @@
 // Plays the engine's part for the Spec scene: makes its objects and the Spec component, calls
-// Awake and Start, then runs frames until both of Spec's tests have finished.
+// Awake and Start, then runs enough frames for both of Spec's tests to finish.
 using UnityEngine;
 
 public class Program

@@ -1,6 +1,7 @@
 // A small working replacement for the members of the engine's script runtime that src/specs.cs calls.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityScript.Lang
 {
@@ -33,12 +34,12 @@ namespace UnityScript.Lang
 
 		public static object GetProperty(object target, string name)
 		{
-			Type type = target.GetType();
-			if (type.GetProperty(name) != null)
+			PropertyInfo property = target.GetType().GetProperty(name);
+			if (property != null)
 			{
-				return type.GetProperty(name).GetValue(target);
+				return property.GetValue(target);
 			}
-			return type.GetField(name).GetValue(target);
+			return target.GetType().GetField(name).GetValue(target);
 		}
 	}
 }
