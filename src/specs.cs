@@ -53,6 +53,12 @@ public class Matchers : System.Object
 	
 	public virtual void toHavePosition(object x, object y, object z)
 	{
+		if (_gameObject == null)
+		{
+			Debug.LogError("Expected an object to have position " + new Vector3(RuntimeServices.UnboxSingle(x), RuntimeServices.UnboxSingle(y), RuntimeServices.UnboxSingle(z)) + " but none was found");
+			gunpowder.runningTest = false;
+			return;
+		}
 		object position = UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(_gameObject, "transform"), "position");
 		// This is an exact comparison: any nonzero distance, however small, is reported as an
 		// error.
@@ -82,6 +88,8 @@ public class gunpowder : MonoBehaviour
     	public static  object expectationToCall;
 	[NonSerialized()]
     	public static  bool runningTest;
+	[NonSerialized()]
+    	public static  object testToRun;
 	[NonSerialized()]
     	public static  bool stopLoading;
     	public gunpowder() {
@@ -117,14 +125,16 @@ public class gunpowder : MonoBehaviour
             }
             else
             {
-                // Once the queued units are used up, the pending expectation runs exactly once and
-                // is cleared, so later frames do not assert again.
+                // Once the queued units are used up, the pending expectation is cleared and runs
+                // exactly once, so later frames do not assert again; one that it queues is kept.
+                unitsToMove = 0;
                 if (RuntimeServices.ToBool(expectationToCall))
                 {
-                    RuntimeServices.InvokeCallable(expectationToCall, new object[0]);
+                    object expectation = expectationToCall;
                     expectationToCall = null;
+                    RuntimeServices.InvokeCallable(expectation, new object[0]);
+                    runningTest = RuntimeServices.ToBool(expectationToCall);
                 }
-                unitsToMove = 0;
                 object axisName = axis;
                 if (!(axis is string))
                 {
@@ -141,12 +151,19 @@ public class gunpowder : MonoBehaviour
 
     /// <summary>
     /// Any AddTest call after the first Update is ignored, so specs must be registered before this
-    /// runs. At most one test starts per frame, and only after the previous test has cleared
-    /// runningTest.
+    /// runs. At most one test starts per frame, and only after the previous test has finished:
+    /// it has no pending expectation left.
     /// </summary>
     public virtual void Update()
     {
         stopLoading = true;
+        if (RuntimeServices.ToBool(testToRun))
+        {
+            object testToStart = testToRun;
+            testToRun = null;
+            RuntimeServices.InvokeCallable(testToStart, new object[0]);
+            runningTest = RuntimeServices.ToBool(expectationToCall);
+        }
         if (tests.length != 0 && !runningTest)
         {
             // Pop takes from the end, so tests run in reverse registration order.
@@ -154,10 +171,10 @@ public class gunpowder : MonoBehaviour
             runningTest = true;
             Debug.Log("test");
             // The scene is reloaded before each test so that every test starts from the initial
-            // object positions. Awake's DontDestroyOnLoad keeps this harness alive across the
-            // reload.
+            // object positions. The level loads at the end of this frame, so the test runs in the
+            // next one. Awake's DontDestroyOnLoad keeps this harness alive across the reload.
             Application.LoadLevel(0);
-            RuntimeServices.InvokeCallable(test, new object[0]);
+            testToRun = test;
         }
     }
 

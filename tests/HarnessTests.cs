@@ -15,6 +15,7 @@ public class HarnessTests
 		gunpowder.unitsToMove = 0;
 		gunpowder.expectationToCall = null;
 		gunpowder.runningTest = false;
+		gunpowder.testToRun = null;
 		gunpowder.stopLoading = false;
 		Console.SetError(errors);
 	}
@@ -58,28 +59,27 @@ public class HarnessTests
 	}
 
 	[Fact]
-	public void UpdateRunsOneQueuedTestAFrameLastRegisteredFirst()
+	public void UpdateRunsEachQueuedTestInTheFrameAfterItsReloadLastRegisteredFirst()
 	{
 		List<string> ran = new List<string>();
 		harness.describe("outer", new Action(() =>
 		{
-			harness.it("first", new Action(() => ran.Add("first in level " + Application.loadedLevel)));
-			harness.context("inner", new Action(() => harness.it("second", new Action(() => ran.Add("second in level " + Application.loadedLevel)))));
+			harness.it("first", new Action(() => ran.Add("first")));
+			harness.context("inner", new Action(() => harness.it("second", new Action(() => ran.Add("second")))));
 		}));
 		Assert.Empty(ran);
 
 		Application.loadedLevel = -1;
 		harness.Update();
-		harness.Update();
-		Assert.Equal(new[] { "second in level 0" }, ran);
+		Assert.Equal(0, Application.loadedLevel);
+		Assert.Empty(ran);
 
 		harness.it("late", new Action(() => ran.Add("late")));
-		gunpowder.runningTest = false;
-		Application.loadedLevel = -1;
 		harness.Update();
-		gunpowder.runningTest = false;
+		Assert.Equal(new[] { "second" }, ran);
 		harness.Update();
-		Assert.Equal(new[] { "second in level 0", "first in level 0" }, ran);
+		Assert.Equal(new[] { "second", "first" }, ran);
+		Assert.False(gunpowder.runningTest);
 	}
 
 	[Fact]
