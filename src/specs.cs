@@ -56,7 +56,6 @@ public class Matchers : System.Object
 		if (_gameObject == null)
 		{
 			Debug.LogError("Expected an object to have position " + new Vector3(RuntimeServices.UnboxSingle(x), RuntimeServices.UnboxSingle(y), RuntimeServices.UnboxSingle(z)) + " but none was found");
-			gunpowder.runningTest = false;
 			return;
 		}
 		object position = UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(_gameObject, "transform"), "position");
@@ -67,8 +66,9 @@ public class Matchers : System.Object
 			object error = "Expected " + UnityRuntimeServices.GetProperty(_gameObject, "name") + " to have position " + new Vector3(RuntimeServices.UnboxSingle(x), RuntimeServices.UnboxSingle(y), RuntimeServices.UnboxSingle(z)) + " but got " + position;
 			Debug.LogError(error);
 		}
-		// This clears the running flag whether or not the position matched, which lets Update
-		// start the next queued test.
+		// This clears the running flag whether or not the position matched. Once the test or
+		// expectation that called it returns, the runner sets the flag again only while another
+		// expectation is pending.
 		gunpowder.runningTest = false;
 	}
 }
