@@ -43,12 +43,12 @@ public class Matchers : System.Object
 {
 	public object _gameObject;
 	
-	public Matchers(object gameObject)
+	public Matchers(object selector)
 	{
 		Debug.Log("new Matchers");
 		// This resolves the wrapped object through its getGameObject method, so a Selector is
 		// expected rather than a GameObject.
-		_gameObject = UnityRuntimeServices.Invoke(gameObject, "getGameObject", new object[0], typeof(MonoBehaviour));
+		_gameObject = UnityRuntimeServices.Invoke(selector, "getGameObject", new object[0], typeof(MonoBehaviour));
 	}
 	
 	public virtual void toHavePosition(object x, object y, object z)
@@ -207,9 +207,9 @@ public class gunpowder : MonoBehaviour
         }
     }
 
-    internal Matchers CreateMatchers(object gameObject)
+    internal Matchers CreateMatchers(object selector)
     {
-        return new Matchers(gameObject);
+        return new Matchers(selector);
     }
 }
 
