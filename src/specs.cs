@@ -61,10 +61,9 @@ public class Matchers : System.Object
 		object position = UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(_gameObject, "transform"), "position");
 		// This is an exact comparison: any nonzero distance, however small, is reported as an
 		// error.
-		if (Vector3.Distance(((Vector3)(position)), new Vector3(RuntimeServices.UnboxSingle(x), RuntimeServices.UnboxSingle(y), RuntimeServices.UnboxSingle(z))) != 0)
+		if (Vector3.Distance((Vector3)position, new Vector3(RuntimeServices.UnboxSingle(x), RuntimeServices.UnboxSingle(y), RuntimeServices.UnboxSingle(z))) != 0)
 		{
-			object error = "Expected " + UnityRuntimeServices.GetProperty(_gameObject, "name") + " to have position " + new Vector3(RuntimeServices.UnboxSingle(x), RuntimeServices.UnboxSingle(y), RuntimeServices.UnboxSingle(z)) + " but got " + position;
-			Debug.LogError(error);
+			Debug.LogError("Expected " + UnityRuntimeServices.GetProperty(_gameObject, "name") + " to have position " + new Vector3(RuntimeServices.UnboxSingle(x), RuntimeServices.UnboxSingle(y), RuntimeServices.UnboxSingle(z)) + " but got " + position);
 		}
 		// This clears the running flag whether or not the position matched. Once the test or
 		// expectation that called it returns, the runner sets the flag again only while another
@@ -106,7 +105,7 @@ public class gunpowder : MonoBehaviour
 
     public virtual Selector G()
     {
-        return G((object)string.Empty);
+        return G(string.Empty);
     }
 
     /// <summary>
