@@ -5,7 +5,7 @@ using UnityEngine;
 
 
 [Serializable]
-public class Selector : System.Object
+public class Selector
 {
 	public object _gameObject;
 	
@@ -39,7 +39,7 @@ public class Selector : System.Object
 }
 
 [Serializable]
-public class Matchers : System.Object
+public class Matchers
 {
 	public object _gameObject;
 	
